@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -45,7 +46,7 @@ namespace Flow.Tests
 
         static string BallTint(string frame) { return Regex.Match(frame, @"Ball\\Ball\d+ \S+ (\w+)").Groups[1].Value; }
 
-        static float BallY(string frame) { return float.Parse(Regex.Match(frame, @"Ball\\Ball\d+ [\d.]+,(-?[\d.]+)").Groups[1].Value); }
+        static float BallY(string frame) { return float.Parse(Regex.Match(frame, @"Ball\\Ball\d+ [\d.]+,(-?[\d.]+)").Groups[1].Value, CultureInfo.InvariantCulture); }
 
         [Fact]
         public void StartOnAPad_OpensTheMenu_AndOnlyThatPadControls()
