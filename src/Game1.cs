@@ -669,6 +669,7 @@ namespace Flow
                             highestspeed = 0;
                             relativeSpeed = 0;
                             relativeProgress = 0;
+                            sunPos = new Vector2(500, 50);
 
                             // Returns every per-level counter, frame counter, jump value and
                             // obstacle slot to its starting value, so the next level starts like a
@@ -1079,10 +1080,10 @@ namespace Flow
                         if (teleportframe == 90)
                         {
                             playerPos = new Vector2(200, 200);
-                            // Zeroing both speeds lets the respawned ball drop gently instead of
-                            // carrying its old velocity.
+                            // Zeroing FallSpeed lets the respawned ball drop gently instead of
+                            // carrying its old velocity; JumpSpeed goes back to its starting 10.
                             FallSpeed = 0;
-                            JumpSpeed = 0;
+                            JumpSpeed = 10;
                             GameSpeed = GlobalGameSpeed;
                         }
                         if (teleportframe == 130)

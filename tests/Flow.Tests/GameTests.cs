@@ -151,7 +151,7 @@ namespace Flow.Tests
         [Fact]
         public void FallingIntoTheVoid_CountsAnAttempt_TeleportsBack_AndRestartsTheLevel()
         {
-            string output = Play("Start\nA\n" + Idle(380));
+            string output = Play("Start\nA\n" + Idle(440) + "A\n" + Idle(20));
 
             Assert.Contains("\"ATTEMPTS: 0\"", Frame(output, 280));
             Assert.DoesNotContain("\"SCORE: 0\"", Frame(output, 280));
@@ -161,6 +161,8 @@ namespace Flow.Tests
             Assert.Contains("Bar3 970,60,200,30", Frame(output, 300));
             Assert.Equal(1, Count(output, @"sound Sound\teleport"));
             Assert.Matches(@"Ball\\Ball\d+ 200,200 Orange", output);
+            // The first jump after the respawn rises as high as any other.
+            Assert.True(BallY(Frame(output, 460)) < BallY(Frame(output, 440)) - 100);
         }
 
         [Fact]
