@@ -1644,7 +1644,7 @@ namespace Flow
                     // Only the top 768 rows are copied because rTarg is 1024 tall while the scene
                     // fills 768.
                     spriteBatch.Draw(rTarg.GetTexture(), new Rectangle(0, 0, 256, 256),
-                        new Rectangle(0, 0, screenWidth, 768), Color.White);
+                        new Rectangle(0, 0, screenWidth, screenHeight), Color.White);
                     pass.End();
                     spriteBatch.End();
                     bloomatic.End();
@@ -1654,13 +1654,13 @@ namespace Flow
                     GraphicsDevice.DepthStencilBuffer = temp;
                     GraphicsDevice.SetRenderTarget(0, null);
                     spriteBatch.Begin();
-                    spriteBatch.Draw(rTarg.GetTexture(), new Rectangle(0, 0, screenWidth, 768),
-                        new Rectangle(0, 0, screenWidth, 768), Color.White);
+                    spriteBatch.Draw(rTarg.GetTexture(), new Rectangle(0, 0, screenWidth, screenHeight),
+                        new Rectangle(0, 0, screenWidth, screenHeight), Color.White);
                     spriteBatch.End();
                     // Additive blending adds the small blurred copy over the sharp scene, which
                     // brightens light areas into a glow.
                     spriteBatch.Begin(SpriteBlendMode.Additive);
-                    spriteBatch.Draw(bloomTarg.GetTexture(), new Rectangle(0, 0, screenWidth, 768), Color.White);
+                    spriteBatch.Draw(bloomTarg.GetTexture(), new Rectangle(0, 0, screenWidth, screenHeight), Color.White);
                     spriteBatch.End();
                 }
 
@@ -1853,7 +1853,7 @@ namespace Flow
                     EffectPass pass = bloomatic.CurrentTechnique.Passes[0];
                     pass.Begin();
                     spriteBatch.Draw(rTarg.GetTexture(), new Rectangle(0, 0, 256, 256),
-                        new Rectangle(0, 0, screenWidth, 768), Color.White);
+                        new Rectangle(0, 0, screenWidth, screenHeight), Color.White);
                     pass.End();
                     spriteBatch.End();
                     bloomatic.End();
@@ -1861,11 +1861,11 @@ namespace Flow
                     GraphicsDevice.DepthStencilBuffer = temp;
                     GraphicsDevice.SetRenderTarget(0, null);
                     spriteBatch.Begin();
-                    spriteBatch.Draw(rTarg.GetTexture(), new Rectangle(0, 0, screenWidth, 768),
-                        new Rectangle(0, 0, screenWidth, 768), Color.White);
+                    spriteBatch.Draw(rTarg.GetTexture(), new Rectangle(0, 0, screenWidth, screenHeight),
+                        new Rectangle(0, 0, screenWidth, screenHeight), Color.White);
                     spriteBatch.End();
                     spriteBatch.Begin(SpriteBlendMode.Additive);
-                    spriteBatch.Draw(bloomTarg.GetTexture(), new Rectangle(0, 0, screenWidth, 768), Color.White);
+                    spriteBatch.Draw(bloomTarg.GetTexture(), new Rectangle(0, 0, screenWidth, screenHeight), Color.White);
                     spriteBatch.End();
                 }
             }
