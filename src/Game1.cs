@@ -332,7 +332,7 @@ namespace Flow
         SoundEffect FXgo;
         SoundEffect FXblip;
         SoundEffect FXcoin;
-        Song Mine;
+        Song themeSong;
 
         /// <summary>
         /// The pad that pressed Start on the splash screen. All later input and vibration use only
@@ -404,7 +404,7 @@ namespace Flow
             FXselect = Content.Load<SoundEffect>(@"Sound\Clickloud");
             FXbeep = Content.Load<SoundEffect>(@"Sound\blip-1");
 
-            Mine = Content.Load<Song>(@"Music\ThemeSong");
+            themeSong = Content.Load<Song>(@"Music\ThemeSong");
 
             spriteFont = Content.Load<SpriteFont>(@"Text\SpriteFont");
             spriteFont2 = Content.Load<SpriteFont>(@"Text\SpriteFont2");
@@ -491,7 +491,7 @@ namespace Flow
             
             // The theme loops until a level starts; B from gameplay returns to it.
             MediaPlayer.IsRepeating = true;
-            MediaPlayer.Play(Mine);
+            MediaPlayer.Play(themeSong);
         }
 
         /// <summary>
@@ -1196,7 +1196,7 @@ namespace Flow
                     // Nothing else is reset, so play resumes from the same state.
                     if (padState.IsButtonDown(Buttons.B) && lastpadState.IsButtonUp(Buttons.B))
                     {
-                        GameState = "mainMenu"; menuitem = 2; MediaPlayer.Play(Mine);
+                        GameState = "mainMenu"; menuitem = 2; MediaPlayer.Play(themeSong);
                     }
 
                     // A jump needs the ball on or below its current ground. Holding A therefore
